@@ -1781,7 +1781,7 @@ namespace X_Calculator
             }//Switch block:
 
             if ((m_bIsDegree == true) &&
-                "arcsin, arccos, arctan".IndexOf(strFunction) >= 0)
+                strFunction.StartsWith("arc"))
             {
                 dbResult = dbResult * 180.0d / Math.PI;
             }
