@@ -908,7 +908,7 @@ namespace X_Calculator
                 return false;
             }
 
-            if (!CheckInputPaNames(strNuOfPar, strPaNames))
+            if (!CheckInputPaNames(strNuOfPar, strPaNames, strID))
             {
                 m_eSynErLocation = eSynErLocation.PaNames;
                 return false;
@@ -1035,7 +1035,7 @@ namespace X_Calculator
         /// <param name="strNuOfPa"></param>
         /// <param name="strNames"></param>
         /// <returns></returns>
-        public bool CheckInputPaNames(string strNuOfPa, string strNames)
+        public bool CheckInputPaNames(string strNuOfPa, string strNames, string strID)
         {
             strNames = DeleteChar(strNames);
 
@@ -1106,7 +1106,7 @@ namespace X_Calculator
                 strPaName = split[i];
                 for (int j = 0; j < iEntries; j++)
                 {
-                    if (sEachFunction[j].strFName.IndexOf(strPaName) >= 0)
+                    if (sEachFunction[j].iID != StringToInt(strID) && sEachFunction[j].strFName.IndexOf(strPaName) >= 0)
                     {
                         m_strError = "Parameter name: '" + strPaName + "' is found in the name of function: '" + sEachFunction[j].strFName +
                             ". \nPlease use another word for this parameter.";
