@@ -34,7 +34,10 @@ namespace X_Calculator
 
         private void bnFunEdit_Click(object sender, EventArgs e)
         {
-            new FormFunctions().ShowDialog(this);
+            using (FormFunctions formFunctions = new FormFunctions())
+            {
+                formFunctions.ShowDialog(this);
+            }
         }
 
         private void cbDegree_CheckedChanged(object sender, EventArgs e)
