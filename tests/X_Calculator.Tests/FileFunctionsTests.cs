@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -40,6 +41,31 @@ namespace X_Calculator.Tests
         }
 
         [Fact]
+        public void FirstStartCreatesFileThatTheEditorAddsTo()
+        {
+            string strPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            FileFunctions.m_strPath = strPath;
+            try
+            {
+                FileFunctions fFirst = new FileFunctions();
+                bool bLoaded = false;
+                Assert.Equal(2, TestHelpers.CloseModal(() => bLoaded = fFirst.LoadFile()).Count);
+                Assert.True(bLoaded);
+                FileFunctions fFunction = new FileFunctions();
+                fFunction.LoadFile();
+                Assert.True(fFunction.AddNewFunction(1, "sq", 1, "x", "x^2", ""), fFunction.m_strError);
+                Assert.Contains("1;sq;1;x;x^2;No Comment", File.ReadAllText(strPath));
+                Assert.Equal(9, new XCalculator("").CalculateAll("sq(3)"));
+                GC.KeepAlive(fFirst);
+            }
+            finally
+            {
+                FileFunctions.m_strPath = "xFunction.csv";
+                File.Delete(strPath);
+            }
+        }
+
+        [Fact]
         public void IsFunctionFileAcceptsOnlyFunctionFiles()
         {
             Assert.True(FileFunctions.IsFunctionFile("xFunction.csv"));
@@ -50,8 +76,11 @@ namespace X_Calculator.Tests
                 Assert.True(FileFunctions.IsFunctionFile(strPath));
                 File.AppendAllText(strPath, "2;hyp;2;x,y\n");
                 Assert.False(FileFunctions.IsFunctionFile(strPath));
+                File.WriteAllText(strPath, FileFunctions.m_strTitle + "\nEntries: 0\n" + FileFunctions.m_strTableTitle + "\n");
+                Assert.True(FileFunctions.IsFunctionFile(strPath));
                 File.WriteAllText(strPath, "ID;Name;NumberOfPara;Parameters;Function;Comment\n1;a;1;x;x;c\n");
                 Assert.False(FileFunctions.IsFunctionFile(strPath));
+                Assert.Equal("'" + strPath + "' is not a file of self-defined functions.", FileFunctions.strError);
             }
             finally
             {

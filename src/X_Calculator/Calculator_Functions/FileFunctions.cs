@@ -144,6 +144,7 @@ namespace X_Calculator
                             fWrite.Close();
 
                             m_fStream = new FileStream(m_strPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                            BufferAllFunctions();
                             return true;
 
                         }
@@ -684,7 +685,7 @@ namespace X_Calculator
                 fStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
                 frRead = new StreamReader(fStream);
                 strLine = frRead.ReadLine();
-                while (strLine != "")
+                while (strLine != null && strLine != "")
                 {
                     // title:
                     if (strLine == m_strTitle || strLine == m_strTitle2)
@@ -720,6 +721,7 @@ namespace X_Calculator
                         }
                     }
                 }
+                strError = "'" + strFileName + "' is not a file of self-defined functions.";
                 return false;
             }
             catch (System.IO.FileNotFoundException ex)
