@@ -43,10 +43,9 @@ namespace X_Calculator.Tests
         [Fact]
         public void FirstStartCreatesFileThatTheEditorAddsTo()
         {
-            string strPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
-            FileFunctions.m_strPath = strPath;
-            try
+            using (FunctionFileCopy fileCopy = new FunctionFileCopy())
             {
+                File.Delete(fileCopy.m_strPath);
                 FileFunctions fFirst = new FileFunctions();
                 bool bLoaded = false;
                 Assert.Equal(2, TestHelpers.CloseModal(() => bLoaded = fFirst.LoadFile()).Count);
@@ -54,14 +53,9 @@ namespace X_Calculator.Tests
                 FileFunctions fFunction = new FileFunctions();
                 fFunction.LoadFile();
                 Assert.True(fFunction.AddNewFunction(1, "sq", 1, "x", "x^2", ""), fFunction.m_strError);
-                Assert.Contains("1;sq;1;x;x^2;No Comment", File.ReadAllText(strPath));
+                Assert.Contains("1;sq;1;x;x^2;No Comment", File.ReadAllText(fileCopy.m_strPath));
                 Assert.Equal(9, new XCalculator("").CalculateAll("sq(3)"));
                 GC.KeepAlive(fFirst);
-            }
-            finally
-            {
-                FileFunctions.m_strPath = "xFunction.csv";
-                File.Delete(strPath);
             }
         }
 
