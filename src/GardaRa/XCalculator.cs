@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace X_Calculator
@@ -384,7 +386,7 @@ namespace X_Calculator
 
             if (bFlag)
             {
-                strInput = strInput.Replace("Pi", Math.PI.ToString());
+                strInput = strInput.Replace("Pi", Math.PI.ToString(CultureInfo.InvariantCulture));
                 return true;
             }
 
@@ -1118,15 +1120,15 @@ namespace X_Calculator
 			{
                 while (this.HasOperator(strSplit[i]))
                 {
-                    strSplit[i] = this.CalculateFormula(strSplit[i]).ToString();
+                    strSplit[i] = this.CalculateFormula(strSplit[i]).ToString(CultureInfo.InvariantCulture);
                 }
                 if (StringToDouble(strSplit[i]) < 0.0d)
                 {
-                    strF = strF.Replace(strNames[i], "(" + strSplit[i] + ")");
+                    strF = Regex.Replace(strF, @"\b" + strNames[i] + @"\b", "(" + strSplit[i] + ")");
                 }
                 else
                 {
-                    strF = strF.Replace(strNames[i], strSplit[i]);
+                    strF = Regex.Replace(strF, @"\b" + strNames[i] + @"\b", strSplit[i]);
                 }
 			}
             return "(" + strF + ")";
@@ -1148,7 +1150,7 @@ namespace X_Calculator
             double dbResult = 0;
             try
             {
-                dbResult = Convert.ToDouble(strDouble);
+                dbResult = Convert.ToDouble(strDouble, CultureInfo.InvariantCulture);
             }
             catch (InvalidCastException ipc)
             {
@@ -1210,11 +1212,11 @@ namespace X_Calculator
                     strNdOp = strAfter.Substring(straf[0].Length);
                 }
 
-                if ((dbResult.ToString()).IndexOf('E') > 0)
+                if ((dbResult.ToString(CultureInfo.InvariantCulture)).IndexOf('E') > 0)
                 {
                     char[] ch0 = { '.' };
-                    string[] strHead = (dbdbbefore.ToString().IndexOf('.') <= 0) ? (dbdbbefore.ToString() + ".0").Split(ch0) :
-                                                                             (dbdbbefore.ToString()).Split(ch0);
+                    string[] strHead = (dbdbbefore.ToString(CultureInfo.InvariantCulture).IndexOf('.') <= 0) ? (dbdbbefore.ToString(CultureInfo.InvariantCulture) + ".0").Split(ch0) :
+                                                                             (dbdbbefore.ToString(CultureInfo.InvariantCulture)).Split(ch0);
                     strCorrect = strHead[0] + strHead[1];
                     int i;
                     if (strInput[iE + 1] == '+')
@@ -1236,7 +1238,7 @@ namespace X_Calculator
                 }
                 else
                 {
-                    strCorrect = strOpdN + dbResult.ToString() + strNdOp;
+                    strCorrect = strOpdN + dbResult.ToString(CultureInfo.InvariantCulture) + strNdOp;
                 }
             }
             else
@@ -1448,7 +1450,7 @@ namespace X_Calculator
 
             while (strFormula.IndexOf("Pi") >= 0)
             {
-                strFormula = strFormula.Replace("Pi", Math.PI.ToString());
+                strFormula = strFormula.Replace("Pi", Math.PI.ToString(CultureInfo.InvariantCulture));
             }
 
             double dbtemp = 0;
@@ -1517,7 +1519,7 @@ namespace X_Calculator
             while (strSec.IndexOf(',') < 0 && HasOperator(strSec))
             {
                 double dbResult = CalculateFormula(strSec);
-                strSec = dbResult.ToString();
+                strSec = dbResult.ToString(CultureInfo.InvariantCulture);
             }
 
             if (iBegin > 0 && IsLetter(strFormula[iBegin - 1]))
@@ -1530,7 +1532,7 @@ namespace X_Calculator
             }
             else
             {
-                strResult = strBefore + CalculateFormula(strSec) + strAfter;
+                strResult = strBefore + CalculateFormula(strSec).ToString(CultureInfo.InvariantCulture) + strAfter;
             }
 
             AddDetails(strResult, 'R', "");
@@ -1579,7 +1581,7 @@ namespace X_Calculator
                 if (dbExp % 2 == 0)
                 {
                     double dbResult = StringToDouble(strSection) * (-1);
-                    return dbResult.ToString();
+                    return dbResult.ToString(CultureInfo.InvariantCulture);
                 }
             }
             return strSection;
@@ -1630,9 +1632,9 @@ namespace X_Calculator
             {
                 strPre = strFormula.Substring(0, ibtemp + 1);
             }
-            else if (ibtemp == 0 && strFormula[0] == '(')
+            else if (ibtemp == 0 && !IsLetter(strFormula[0]))
             {
-                strPre = "(";
+                strPre = strFormula.Remove(1);
             }
 
 
@@ -1662,7 +1664,7 @@ namespace X_Calculator
                 return "SD NOT FOUND";
             }
             if ((m_bIsDegree == true) &&
-                "sin, cos, tan, sinh, cosh, tanh".IndexOf(strFunction) >= 0)
+                "sin, cos, tan".IndexOf(strFunction) >= 0)
             {
                 if (dbValue >= 360)
                 {
@@ -1785,7 +1787,7 @@ namespace X_Calculator
             {
                 dbResult = dbResult * 180.0d / Math.PI;
             }
-            return strPre + dbResult.ToString();
+            return strPre + dbResult.ToString(CultureInfo.InvariantCulture);
         }
         #endregion
 
@@ -1865,7 +1867,7 @@ namespace X_Calculator
             double dbResult = 0;
             try
             {
-                dbResult = Convert.ToDouble(strFormula);
+                dbResult = Convert.ToDouble(strFormula, CultureInfo.InvariantCulture);
             }
 
             catch (InvalidCastException ipc)
@@ -1981,7 +1983,8 @@ namespace X_Calculator
                     //2 * -3 ^ 3....
                     if (strFirst[iBeginOp] == '-' && iBeginOp >= 1 && IsOperator(strFirst[iBeginOp - 1]))
                     {
-                        db1 = StringToDouble("-" + strFirstNum);
+                        strFirstNum = "-" + strFirstNum;
+                        db1 = StringToDouble(strFirstNum);
                     }
                     else
                     {
@@ -2086,7 +2089,7 @@ namespace X_Calculator
                 }
                 else
                 {
-                    strFirst = strFirst.Remove(strFirst.Length - db1.ToString().Length);
+                    strFirst = strFirst.Remove(strFirst.Length - strFirstNum.Length);
                 }
             }
             else
@@ -2141,7 +2144,7 @@ namespace X_Calculator
                 }
             }
 
-            return strFirst + dbResult.ToString() + strSecond;
+            return strFirst + dbResult.ToString(CultureInfo.InvariantCulture) + strSecond;
         }
         #endregion
 

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace X_Calculator.Tests
@@ -30,6 +32,9 @@ namespace X_Calculator.Tests
         [InlineData("8/4*2", 4)]
         [InlineData("2*((1+2)*(3+1))", 24)]
         [InlineData("-3+5", 2)]
+        [InlineData("3.10+1.20*2", 5.5)]
+        [InlineData("2*(-3.50)^3", -85.75)]
+        [InlineData("-sqrt(4)+1", -1)]
         [InlineData("10%3+1", 2)]
         [InlineData("2^4*2", 32)]
         [InlineData("3!+1", 7)]
@@ -50,6 +55,22 @@ namespace X_Calculator.Tests
         {
             Assert.Equal(dbExpected, Calculate(strFormula).m_dbResult, 10);
             Assert.Empty(m_lstBoxes);
+        }
+
+        [Fact]
+        public void FormulasKeepTheirPointUnderACommaCulture()
+        {
+            CultureInfo ciOld = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(4.71238898038469, Calculate("Pi*(1+0.5)").m_dbResult, 10);
+                Assert.Empty(m_lstBoxes);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = ciOld;
+            }
         }
 
         [Theory]

@@ -45,6 +45,7 @@ namespace X_Calculator.Tests
             Assert.Equal("0.5", TestHelpers.Go(form, "sin(30)"));
             Assert.Equal("1", TestHelpers.Go(form, "tan(45)"));
             Assert.Equal("30", TestHelpers.Go(form, "arcsin(0.5)"));
+            Assert.Equal(System.Math.Sinh(1).ToString(), TestHelpers.Go(form, "sinh(1)"));
             form.cbDegree.Checked = false;
             Assert.False(XCalculator.m_bIsDegree);
             Assert.Equal("1", TestHelpers.Go(form, "sin(Pi/2)"));

@@ -36,9 +36,9 @@ namespace X_Calculator
         public static string m_strBnSinA = "Trigonometric functions of arcsin (arguments in degrees by default)";
         public static string m_strBnCosA = "Trigonometric functions of arccos (arguments in degrees by default)";
         public static string m_strBnTanA = "Trigonometric functions of arctan (arguments in degrees by default)";
-        public static string m_strBnSinH = "Trigonometric functions of sinh (arguments in degrees by default)";
-        public static string m_strBnCosH = "Trigonometric functions of cosh (arguments in degrees by default)";
-        public static string m_strBnTanH = "Trigonometric functions of tanh (arguments in degrees by default)";
+        public static string m_strBnSinH = "Hyperbolic functions of sinh";
+        public static string m_strBnCosH = "Hyperbolic functions of cosh";
+        public static string m_strBnTanH = "Hyperbolic functions of tanh";
         public static string m_strBnLog2 = "Logarithm base 2. e.g. log(2,16) = 4, log(2, sum(44)) = (why not try this!)";
         public static string m_strBnFunEdit = "Here you can define your own functions.";
         public static string m_strBnGo = "Calculate the input expression.";
