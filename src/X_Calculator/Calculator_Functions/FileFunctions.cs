@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace X_Calculator
@@ -251,6 +252,7 @@ namespace X_Calculator
             if (bFirst)
             {
                 fRead.BaseStream.Seek(0, SeekOrigin.Begin);
+                fRead.DiscardBufferedData();
             }
 
             string buffer = "";
@@ -942,9 +944,9 @@ namespace X_Calculator
             int iID;
 
             iID = StringToInt(strInput);
-            if (iID < 0)
+            if (iID <= 0)
             {
-                m_strError = "The function ID must be an intege.";
+                m_strError = "The function ID must be a positive intege.";
                 return false;
             }
 
@@ -1175,14 +1177,14 @@ namespace X_Calculator
             for (int i = 0; i < split.Length; i++)
             {
                 if (split[i] == "") continue;
-                if (strFormu.IndexOf(split[i]) < 0)
+                if (!Regex.IsMatch(strFormu, @"\b" + split[i] + @"\b"))
                 {
                     m_strError = "Error in Formula.\nParameter: '" + split[i] + "' not in used.";
                     return false;
                 }
                 else
                 {
-                    strTest = strTest.Replace(split[i], "1");
+                    strTest = Regex.Replace(strTest, @"\b" + split[i] + @"\b", "1");
                 }
             }
 
@@ -1197,12 +1199,18 @@ namespace X_Calculator
         }
 
         /// <summary>
-        /// no condition added here! didn't find any rule for the comment yet.
+        /// the comment is the last field of its line in the CSV file:
+        ///  cannot contain ';' or a line break
         /// </summary>
         /// <param name="strInput"></param>
         /// <returns></returns>
         public bool CheckInputComment(string strInput)
         {
+            if (strInput.IndexOfAny(new char[] { ';', '\r', '\n' }) >= 0)
+            {
+                m_strError = "The comment can not contain ';' or line breaks.";
+                return false;
+            }
             return true;
         }
 
