@@ -2083,14 +2083,7 @@ namespace X_Calculator
             }
             else if (strb.Length > 1)
             {
-                if (strFirstNum == "3.1415926535897932384626433832795")
-                {
-                    strFirst = strFirst.Remove(strFirst.Length - strFirstNum.Length);
-                }
-                else
-                {
-                    strFirst = strFirst.Remove(strFirst.Length - strFirstNum.Length);
-                }
+                strFirst = strFirst.Remove(strFirst.Length - strFirstNum.Length);
             }
             else
             {
