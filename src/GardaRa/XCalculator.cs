@@ -1141,11 +1141,11 @@ namespace X_Calculator
         {
             if (strDouble == "3.1415926535897932384626433832795")
             {
-                return 3.1415926535897932384626433832795;
+                return Math.PI;
             }
             if (strDouble == "Pi")
             {
-                return 3.1415926535897932384626433832795;
+                return Math.PI;
             }
             double dbResult = 0;
             try
@@ -1670,7 +1670,7 @@ namespace X_Calculator
                 {
                     dbValue = dbValue % 360;
                 }
-                dbValue = 0.017453292519943297d * dbValue;
+                dbValue = Math.PI / 180.0d * dbValue;
             }
 
             switch (strFunction)
@@ -2120,7 +2120,7 @@ namespace X_Calculator
                 {
                     m_eResult = eErrorResult.ResultMicroTooSmall;
                 }
-                else if (dbResult < 0.0d && dbResult >= -5E-324)
+                else if (dbResult < 0.0d && dbResult >= -Double.Epsilon)
                 {
                     m_eResult = eErrorResult.ResultMicroTooLarge;
                 }
