@@ -940,10 +940,7 @@ namespace X_Calculator
         public bool SDFunctionCheckSyntax(string strFormu, string strFName, int iNameEnd)
         {
             string strPaText = "";
-            int iPEnd = strFormu.IndexOf(strFName);
             int iNP = 0;
-
-            string strTemp = strFormu.Substring(iPEnd);
 
             strPaText = strFormu.Substring(iNameEnd);
             int i = 0;
@@ -1524,7 +1521,7 @@ namespace X_Calculator
 
             if (iBegin > 0 && IsLetter(strFormula[iBegin - 1]))
             {
-                strResult = CalculateFunction(strFormula, strSec, iBegin).ToString() + strAfter;
+                strResult = CalculateFunction(strFormula, strSec, iBegin) + strAfter;
             }
             else if (iEnd < iLen - 1 && StringToDouble(strSec) < 0 && strFormula[iEnd + 1] == '^')
             {
@@ -1652,9 +1649,7 @@ namespace X_Calculator
 
             if (m_fFunction.HasThisFunction(strFunction))
             {
-                string strResult = "";
-                strResult = this.SDFunctionReplace(strFunction, strSection);
-                return strPre + strResult;
+                return strPre + this.SDFunctionReplace(strFunction, strSection);
             }
 
             if (!IsReservedWord(strFunction))
