@@ -168,7 +168,7 @@ namespace X_Calculator
         // <summary>
         // Ignore space, enter and return
         // </summary>
-        #region public string IgnoreSpacEnter(string)
+        #region public string IgnoreSpaceEnter(string)
         public string IgnoreSpaceEnter(string strUserInput)
         {
             if (strUserInput == "")
@@ -631,7 +631,7 @@ namespace X_Calculator
                 return false;
             }
 
-            char[] m_chars = { '+', '-', '*', '/', '%', '^' };
+            char[] chOperators = { '+', '-', '*', '/', '%', '^' };
             int iOperator = 0, i = 0;
             for (i = 0; i < strInput.Length; i++)
             {
@@ -645,7 +645,7 @@ namespace X_Calculator
                     iOperator++;
                 }
             }
-            string[] strDigital = strInput.Split(m_chars, StringSplitOptions.RemoveEmptyEntries);
+            string[] strDigital = strInput.Split(chOperators, StringSplitOptions.RemoveEmptyEntries);
             if (strInput[0] == '-')
             {
                 iOperator--;
@@ -1185,16 +1185,16 @@ namespace X_Calculator
                 string[] straf = strAfter.Split(charsp);
 
                 double dbResult = 0;
-                double dbdbbefore = StringToDouble(strdb[strdb.Length - 1]);
+                double dbBefore = StringToDouble(strdb[strdb.Length - 1]);
                 double dbExpAfter = StringToDouble(straf[0]);
 
                 if (strInput[iE + 1] == '+')
                 {
-                    dbResult = dbdbbefore * Math.Pow(10, dbExpAfter);
+                    dbResult = dbBefore * Math.Pow(10, dbExpAfter);
                 }
                 else
                 {
-                    dbResult = dbdbbefore * Math.Pow(10, -dbExpAfter);
+                    dbResult = dbBefore * Math.Pow(10, -dbExpAfter);
                 }
                 string strBeforeDbl = "";
                 string strAfterDbl = "";
@@ -1212,8 +1212,8 @@ namespace X_Calculator
                 if ((dbResult.ToString(CultureInfo.InvariantCulture)).IndexOf('E') > 0)
                 {
                     char[] ch0 = { '.' };
-                    string[] strHead = (dbdbbefore.ToString(CultureInfo.InvariantCulture).IndexOf('.') <= 0) ? (dbdbbefore.ToString(CultureInfo.InvariantCulture) + ".0").Split(ch0) :
-                                                                             (dbdbbefore.ToString(CultureInfo.InvariantCulture)).Split(ch0);
+                    string[] strHead = (dbBefore.ToString(CultureInfo.InvariantCulture).IndexOf('.') <= 0) ? (dbBefore.ToString(CultureInfo.InvariantCulture) + ".0").Split(ch0) :
+                                                                             (dbBefore.ToString(CultureInfo.InvariantCulture)).Split(ch0);
                     strCorrect = strHead[0] + strHead[1];
                     int i;
                     if (strInput[iE + 1] == '+')
@@ -1379,12 +1379,12 @@ namespace X_Calculator
         }
         #endregion
 
-        #region  public void ShowErrorResult(string )
-        public void ShowResultError(eErrorResult m_eResult)
+        #region public void ShowResultError(eErrorResult eResult)
+        public void ShowResultError(eErrorResult eResult)
         {
 
             string strTemp = "Result Out Of Rang! ";
-            switch (m_eResult)
+            switch (eResult)
             {
                 case eErrorResult.ResultTooLarge:
                 case eErrorResult.ResultTooSmall:
