@@ -139,9 +139,9 @@ namespace X_Calculator
                         {
                             //create the new file
                             fWrite = File.CreateText(m_strPath);
-                            fWrite.WriteLine(m_strTitle); ;
-                            fWrite.WriteLine("Entries: 0"); ;
-                            fWrite.WriteLine(m_strTableTitle); ;
+                            fWrite.WriteLine(m_strTitle);
+                            fWrite.WriteLine("Entries: 0");
+                            fWrite.WriteLine(m_strTableTitle);
                             fWrite.Close();
 
                             m_fStream = new FileStream(m_strPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
