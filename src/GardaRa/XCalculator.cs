@@ -1979,12 +1979,8 @@ namespace X_Calculator
                     if (strFirst[iBeginOp] == '-' && iBeginOp >= 1 && IsOperator(strFirst[iBeginOp - 1]))
                     {
                         strFirstNum = "-" + strFirstNum;
-                        db1 = StringToDouble(strFirstNum);
                     }
-                    else
-                    {
-                        db1 = StringToDouble(strFirstNum);
-                    }
+                    db1 = StringToDouble(strFirstNum);
                 }
                 else if (strb.Length == 1)
                 {
